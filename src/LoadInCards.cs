@@ -49,9 +49,11 @@ public class LoadInCards : MonoBehaviour {
 		// the player turns one back.
 		if (card1 == card2) {
 			Debug.Log ("matched");
-            // A bad pair loads the fail scene right away, but the rest of this method still runs
-            // in the current frame.
             CheckBadResult(card1);
+			// A bad result has emptied ClickedCards and asked for the fail scene; stop here.
+			if (ClickedCards.Count == 0) {
+				return;
+			}
             numMatchedCards++;
 			CheckDone ();
 			// resets match flags, card clicked, and clicked cards list

@@ -74,6 +74,13 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void BadPairFails () {
+		Load ("Scene_One");
+		Pair (13).ToList ().ForEach (Host.Click);
+		Assert.Equal ("Fail_Scene", Engine.scene);
+	}
+
+	[Fact]
 	public void FailCountsDownAndDealsAgain () {
 		Load ("Fail_Scene");
 		Assert.Equal ("", Text ());
