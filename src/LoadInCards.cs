@@ -36,9 +36,8 @@ public class LoadInCards : MonoBehaviour {
 	// shuffles cards
 	public void reOrderCards() {
 		for (int i = 0; i < 150; i++) {
-			// The integer Range excludes its upper bound, so the result is 0 to Count - 2 and the
-			// last card in the list is never picked.
-			int rnd = UnityEngine.Random.Range (0, Cards.Count - 1);
+			// The integer Range excludes its upper bound, so any card in the list can be picked.
+			int rnd = UnityEngine.Random.Range (0, Cards.Count);
 			// puts random card last in list
 			Cards[rnd].transform.SetAsLastSibling();
 		}

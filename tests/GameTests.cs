@@ -43,6 +43,16 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void ShuffleMovesTheLastCard () {
+		bool moved = false;
+		for (int deal = 0; deal < 10; deal++) {
+			Load ("Scene_One");
+			moved |= Host.Cards ().IndexOf (Host.dealer.Cards.Last ()) >= 10;
+		}
+		Assert.True (moved);
+	}
+
+	[Fact]
 	public void MatchStaysUpAndMismatchIsTurnedBackByHand () {
 		Load ("Scene_One");
 		GameObject[] match = Pair (3);
