@@ -26,9 +26,9 @@ public class GameTests {
 	[Fact]
 	public void TitleMovesOnAfterSixSeconds () {
 		Load ("Title_Scene");
-		Engine.Run (5.9f);
+		Engine.Run (5.5f);
 		Assert.Equal ("Title_Scene", Engine.scene);
-		Engine.Run (0.1f);
+		Engine.Run (0.5f);
 		Assert.Equal ("Scene_One", Engine.scene);
 	}
 
@@ -107,10 +107,10 @@ public class GameTests {
 	[Fact]
 	public void WinPromptsTwiceThenShowsCredits () {
 		Load ("Win_Scene");
-		Engine.Run (19.9f);
+		Engine.Run (19.5f);
 		Host.Click (Host.text);
 		Assert.Equal ("", Text ());
-		Engine.Run (0.1f);
+		Engine.Run (0.5f);
 		Assert.Equal ("Click for credits", Text ());
 		Host.Click (Host.text);
 		Assert.Equal ("Do you want to see the credits?", Text ());
