@@ -17,7 +17,6 @@ public class Clickable : MonoBehaviour, IPointerClickHandler {
 	public int cardFaceNum;
 
 	public void OnPointerClick (PointerEventData eventData) {
-		hit = null;
 		hit = eventData.pointerCurrentRaycast.gameObject;
 		localList = LICScriptObject.GetComponent<LoadInCards> ().ClickedCards;
 		// Only a face-down card can be picked, and only while fewer than two are face up; the
