@@ -22,11 +22,11 @@ public class LoadInCards : MonoBehaviour {
 		// at least 25 entries.
 		for (int j = 0; j < 2; j++) {
 			for (int i = 0; i < 25; i++) {
-				GameObject objectType = Instantiate (flipCards [i], transform.parent, false) as GameObject;
-				objectType.tag = "CardType " + i;
+				GameObject card = Instantiate (flipCards [i], transform.parent, false) as GameObject;
+				card.tag = "CardType " + i;
 				// The pair check compares only this index, so both copies of a prefab share it.
-				objectType.GetComponent<Clickable> ().cardFaceNum = i;
-				Cards.Add (objectType);
+				card.GetComponent<Clickable> ().cardFaceNum = i;
+				Cards.Add (card);
 			}
 		}
 		reOrderCards ();
