@@ -65,9 +65,9 @@ public class LoadInCards : MonoBehaviour {
 
 	//offset to 0 index
 	//gives player bad result with a certain pair
-	public void CheckBadResult(int matchedCards){
+	public void CheckBadResult(int cardFaceNum){
 		// These are zero-based face indices. Matching any of these six pairs ends the run.
-		if (matchedCards == 0 || matchedCards == 1 || matchedCards == 2 || matchedCards == 13 || matchedCards == 14 || matchedCards == 22) {
+		if (cardFaceNum == 0 || cardFaceNum == 1 || cardFaceNum == 2 || cardFaceNum == 13 || cardFaceNum == 14 || cardFaceNum == 22) {
 			badResult ();
 		}
 	}
